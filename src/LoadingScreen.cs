@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class LoadingScreen : MonoBehaviour
+{
+	void Start()
+	{
+		iTween.ScaleTo(gameObject.transform.GetChild(0).gameObject, iTween.Hash("x",1 , "time", 3f, "easetype", iTween.EaseType.linear, "oncompletetarget", gameObject, "oncomplete", "SetLoadingFalse"));
+	}
+
+	public void SetLoadingFalse()
+	{
+		gameObject.SetActive(false);
+	}
+}
