@@ -16,6 +16,8 @@ public static class Program
 		string line;
 		while (!Engine.HasQuit && (line = input.ReadLine()) != null)
 			Command(line.Trim());
+		if (!Engine.HasQuit)
+			Engine.Frame();
 	}
 
 	static void Command(string line)

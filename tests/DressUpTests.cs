@@ -24,7 +24,7 @@ public class DressUpTests
 		Assert.Contains("AreYou active", output);
 		Assert.False(Game.Named("AreYou").activeSelf);
 		Assert.EndsWith("OpenURL " + DMAD.Instance.MoreFunAddress + "\nDMAD ShowRateUs\nOpenURL " + DMAD.Instance.RateUsAddress + "\n", output);
-		Assert.EndsWith("LoadLevel Main Menu\nDMAD ShowMoreFun\nDMAD LogEvent MainMenu\nDMAD ShowInterstitial 0\n", Game.Play("DressUpScene", "click Home", "click Yes", "wait 0.1"));
+		Assert.EndsWith("LoadLevel Main Menu\nDMAD ShowMoreFun\nDMAD LogEvent MainMenu\nDMAD ShowInterstitial 0\n", Game.Play("DressUpScene", "click Home", "click Yes"));
 		Assert.EndsWith("LoadLevel WaxScene\nno scene named WaxScene in this project\n", Game.Play("DressUpScene", "click Back"));
 	}
 }
