@@ -34,6 +34,7 @@ public static class Program
 			case "wait": Engine.Run(float.Parse(rest)); break;
 			case "load": Application.LoadLevel(rest); break;
 			case "show": Show(rest); break;
+			case "": break;
 			default: Debug.Log("unknown command: " + line); break;
 		}
 	}
