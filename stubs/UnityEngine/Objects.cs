@@ -127,7 +127,5 @@ namespace UnityEngine
 			foreach (var component in components.ToList())
 				Engine.Call(component, methodName);
 		}
-
-		public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name && o.live);
 	}
 }
