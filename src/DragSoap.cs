@@ -57,7 +57,7 @@ public class DragSoap : MonoBehaviour
 			}
 		}
 		
-		if(count == 37)
+		if(count == 37 && !iscollide)
 		{
 			onComplete();
 		}

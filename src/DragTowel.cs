@@ -54,7 +54,7 @@ public class DragTowel : MonoBehaviour
 	else
 	{
 	gameObject.GetComponent<AudioSource>().enabled = false;
-	onComplete();
+	if(!isCollide) onComplete();
 	}
 	}
 	else

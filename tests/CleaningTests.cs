@@ -15,6 +15,17 @@ public class CleaningTests
 	}
 
 	[Fact]
+	public void SoapAndTowelFinishOnceWhileStillHeld()
+	{
+		Game.Play("CleaningScene", Soaping.Replace("release", "wait 1"));
+		Assert.Equal(0, Game.Named("Shower").transform.position.x);
+		Assert.DoesNotContain(Engine.Objects, o => o.name == "Soap");
+		Game.Play("CleaningScene", Soaping, "press Towel", "move 0 1", "wait 4.5");
+		Assert.Equal(-0.7f, Game.Named("PimpleRemover").transform.position.x, 3);
+		Assert.DoesNotContain(Engine.Objects, o => o.name == "Towel");
+	}
+
+	[Fact]
 	public void SoapAndTowelOnlyWorkOnTheirSpots()
 	{
 		Game.Play("CleaningScene", "press Soap", "move -0.3 0.9", "wait 0.7", "release", "wait 1");
